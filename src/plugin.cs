@@ -4,6 +4,7 @@ using UnityEngine;
 using System.Security;
 using System.Security.Policy;
 using System.Runtime;
+using System.Runtime.CompilerServices;
 using System.Reflection;
 using System.Security.Cryptography;
 using RWCustom;
@@ -22,7 +23,7 @@ namespace plugin
         public Color explodeColor = new Color(1f, 0.4f, 0.3f);
         public BombSmoke smoke;
         bool markedForDeath;
-        float deathtimer = 2f;
+        readonly ConditionalWeakTable<Player, StrongBox<float>> deathtimers = new ConditionalWeakTable<Player, StrongBox<float>>();
 
         public void OnEnable()
         {
@@ -32,11 +33,12 @@ namespace plugin
 
 
         /// <summary>
-        /// One shared timer serves every Player instance this hook sees.
+        /// Each Player instance this hook sees has its own timer.
         /// </summary>
         private void playerupdate(On.Player.orig_Update orig, Player self, bool eu)
         {
             orig(self, eu);
+            ref float deathtimer = ref deathtimers.GetValue(self, player => new StrongBox<float>(2f)).Value;
 
             // Only input[0], the current frame's input, is read; any held direction or button
             // resets the countdown.
@@ -54,7 +56,7 @@ namespace plugin
             }
             else
             {
-                // The idle window is half a second of Time.deltaTime; the field's initial 2f only
+                // The idle window is half a second of Time.deltaTime; the initial 2f only
                 // covers the first idle stretch before any input.
                 deathtimer = 0.5f;
             }

@@ -1,5 +1,4 @@
-// Stand-ins for the game's classes, as src/plugin.cs uses them: a room keeps what is added and
-// played; the player's own update does nothing.
+// Stand-ins for the game's classes, as src/plugin.cs uses them.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,15 +1,13 @@
-// Stand-ins for BepInEx, Unity and MonoMod's generated hooks, as src/plugin.cs uses them; the
-// hooks are plain delegate fields.
+// Stand-ins for BepInEx, Unity and MonoMod's generated hooks, as src/plugin.cs uses them.
 namespace BepInEx
 {
     public class BepInPlugin : System.Attribute { public BepInPlugin(string guid, string name, string version) { } }
 
-    public class BaseUnityPlugin : UnityEngine.MonoBehaviour { }
+    public class BaseUnityPlugin { }
 }
 
 namespace UnityEngine
 {
-    public class MonoBehaviour { }
     public static class Debug { }
     public static class Time { public static float deltaTime; }
 

@@ -38,7 +38,9 @@ public class PluginTests
         player.input[0].jmp = true;
         Run(1);
         player.input[0].jmp = false;
-        Assert.False(player.dead);
+        var other = new Player(room);
+        other.Update(false);
+        Assert.False(player.dead || other.dead);
         Run(1);
         Assert.True(player.dead);
     }
