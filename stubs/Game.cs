@@ -41,7 +41,7 @@ public class ShelterDoor
     public ShelterDoor(Room room)
     {
         On.ShelterDoor.orig_ctor own = (self, r) => { self.openUpTicks = 350f; self.initialWait = 80f; };
-        (On.ShelterDoor.ctor ?? ((orig, self, r) => orig(self, r)))(own, this, room);
+        On.ShelterDoor.ctor?.Invoke(own, this, room);
     }
 }
 
