@@ -65,12 +65,12 @@ namespace plugin
             {
                 // The blast centre sits 35% of the way from the head chunk's current position back
                 // toward its last position.
-                Vector2 a = Vector2.Lerp(self.firstChunk.pos, self.firstChunk.lastPos, 0.35f);
+                Vector2 centre = Vector2.Lerp(self.firstChunk.pos, self.firstChunk.lastPos, 0.35f);
                 self.Die();
-                self.room.AddObject(new Explosion.ExplosionLight(a, 280f, 1f, 7, explodeColor));
-                self.room.AddObject(new Explosion.ExplosionLight(a, 230f, 1f, 3, new Color(1f, 1f, 1f)));
-                self.room.AddObject(new ExplosionSpikes(self.room, a, 14, 30f, 9f, 7f, 170f, explodeColor));
-                self.room.AddObject(new ShockWave(a, 330f, 0.045f, 5, false));
+                self.room.AddObject(new Explosion.ExplosionLight(centre, 280f, 1f, 7, explodeColor));
+                self.room.AddObject(new Explosion.ExplosionLight(centre, 230f, 1f, 3, new Color(1f, 1f, 1f)));
+                self.room.AddObject(new ExplosionSpikes(self.room, centre, 14, 30f, 9f, 7f, 170f, explodeColor));
+                self.room.AddObject(new ShockWave(centre, 330f, 0.045f, 5, false));
                 self.room.PlaySound(SoundID.SS_AI_Give_The_Mark_Boom, self.mainBodyChunk, false, 1f, 1f);
                 self.room.AddObject(new ShockWave(self.bodyChunks[1].pos, 100f, 0.07f, 6, false));
                 // Destroy runs after all effects are added, since they use self.room and body
